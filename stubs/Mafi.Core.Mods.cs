@@ -26,3 +26,18 @@ public sealed class ProtoRegistrator {
         new T().RegisterData(this);
     }
 }
+
+public interface IMod {
+    string Name { get; }
+    int Version { get; }
+
+    void RegisterPrototypes(ProtoRegistrator registrator);
+}
+
+/// <summary>The game's base for a mod that only registers data.</summary>
+public abstract class DataOnlyMod : IMod {
+    public abstract string Name { get; }
+    public abstract int Version { get; }
+
+    public abstract void RegisterPrototypes(ProtoRegistrator registrator);
+}
