@@ -393,25 +393,25 @@ internal sealed class RightAngleMechanicalShaftData : IModData {
         straightShort2.Upgrade.SetNextTier(straightShort3);
         straightShort3.Upgrade.SetNextTier(straightMedium);
 
-        RemoveShaftStorage(shortRightAngleShaft);
-        RemoveShaftStorage(shortTShaftNInput);
-        RemoveShaftStorage(shortTShaftWInput);
-        RemoveShaftStorage(shortTShaftNOutput);
-        RemoveShaftStorage(shortTShaftWOutput);
-        RemoveShaftStorage(crossShort);
-        RemoveShaftStorage(straightShort1);
-        RemoveShaftStorage(straightShort2);
-        RemoveShaftStorage(straightShort3);
-        RemoveShaftStorage(straightMedium);
-        RemoveShaftStorage(rightAngleShaft);
-        RemoveShaftStorage(crossPlus);
-        RemoveShaftStorage(tShaftNInput);
-        RemoveShaftStorage(tShaftWInput);
-        RemoveShaftStorage(tShaftNOutput);
-        RemoveShaftStorage(tShaftWOutput);
+        SetSmallShaftInertia(shortRightAngleShaft);
+        SetSmallShaftInertia(shortTShaftNInput);
+        SetSmallShaftInertia(shortTShaftWInput);
+        SetSmallShaftInertia(shortTShaftNOutput);
+        SetSmallShaftInertia(shortTShaftWOutput);
+        SetSmallShaftInertia(crossShort);
+        SetSmallShaftInertia(straightShort1);
+        SetSmallShaftInertia(straightShort2);
+        SetSmallShaftInertia(straightShort3);
+        SetSmallShaftInertia(straightMedium);
+        SetSmallShaftInertia(rightAngleShaft);
+        SetSmallShaftInertia(crossPlus);
+        SetSmallShaftInertia(tShaftNInput);
+        SetSmallShaftInertia(tShaftWInput);
+        SetSmallShaftInertia(tShaftNOutput);
+        SetSmallShaftInertia(tShaftWOutput);
     }
 
-    private static void RemoveShaftStorage(FlyWheelEntityProto proto) {
+    private static void SetSmallShaftInertia(FlyWheelEntityProto proto) {
         proto.AddOrReplaceParam(new ShaftInertiaProtoParam(1.MwMech(), 1.Seconds()));
     }
 }
